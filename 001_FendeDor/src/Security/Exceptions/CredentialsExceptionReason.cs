@@ -1,0 +1,8 @@
+namespace FendeDor.Security.Exceptions
+{
+	public enum CredentialsExceptionReason
+	{
+		Missing,
+		Invalid
+	}
+}

@@ -1,0 +1,7 @@
+namespace FendeDor.Security.Helpers
+{
+    public class Credentials
+    {
+        public bool AreNotValid = false;
+    }
+}

@@ -1,0 +1,11 @@
+namespace FendeDor.Security.Types
+{
+	public enum EmailType
+	{
+		Spam,
+		Blocked,
+		Corrupted,
+		EmailAddress,
+		DomainName
+	}
+}

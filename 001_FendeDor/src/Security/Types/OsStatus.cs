@@ -1,0 +1,9 @@
+namespace FendeDor.Security.Types
+{
+	public enum OsStatus
+	{
+		NotDetected,
+		Normal,
+		Suspended
+	}
+}
