@@ -257,7 +257,7 @@ namespace FendeDor
                 waitMessage.StartPosition = FormStartPosition.CenterScreen;
                 waitMessage.Show();
                 waitMessage.Refresh();
-                var result = await manager.AddToBlacklist(mailId, isEmailAddress ? EmailType.Spam_Email_Address : EmailType.Spam_Email_Domain);
+                var result = await manager.AddToBlacklist(mailId, isEmailAddress ? EmailType.EmailAddress : EmailType.DomainName);
                 waitMessage.Close();
                 var blacklistedEmailOrDomain = "";
                 // The result may carry the blacklisted address or domain after the marker text; it

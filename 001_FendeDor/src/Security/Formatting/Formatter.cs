@@ -102,16 +102,15 @@ namespace FendeDor.Security.Formatting
                 catch { }
             }
 
-            Regex reg = new Regex("=\\?utf-8\\?B\\?(.*?)\\?", RegexOptions.IgnoreCase);
+            Regex reg = new Regex("=\\?utf-8\\?B\\?(.*?)\\?=", RegexOptions.IgnoreCase);
             MatchCollection coll = reg.Matches(input);
 
             try
             {
                 foreach (Match m in coll)
                 {
-                    // Strips the marker in either case plus spaces and question marks, leaving
-                    // only the Base64 payload.
-                    byte[] b = Convert.FromBase64String(m.Groups[0].Value.Replace("=?utf-8?B?", "").Replace(" ", "").Replace("=?UTF-8?B?", "").Replace("?", ""));
+                    // The group holds only the Base64 payload, without the markers; spaces are dropped.
+                    byte[] b = Convert.FromBase64String(m.Groups[1].Value.Replace(" ", ""));
                     string convert = System.Text.Encoding.UTF8.GetString(b);
                     input = input.Replace(m.Groups[0].Value, convert);
                 }
