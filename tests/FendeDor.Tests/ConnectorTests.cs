@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using FendeDor.Exceptions;
+using FendeDor.Helpers;
+using FendeDor.Security.Controllers;
+using Xunit;
+
+namespace FendeDor.Tests
+{
+    public class ConnectorTests
+    {
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public async Task TotalsAreTheDataCounts(bool encrypt)
+        {
+            using (new ServerFixture(encrypt))
+            {
+                Assert.Equal(3, await Connector.Instance.GetSpamTotal());
+                Assert.Equal(2, await Connector.Instance.GetBlockedTotal());
+                Assert.Equal(1, await Connector.Instance.GetBrokenTotal());
+                Assert.Equal(2, await Connector.Instance.GetInfectedTotal());
+            }
+        }
+
+        [Fact]
+        public async Task ListsHoldEachKindsMessages()
+        {
+            using (new ServerFixture())
+            {
+                var spam = await Connector.Instance.GetEmails('S');
+                Assert.Equal(new[] { "S2001", "S2002", "S2003" }, spam.Select(m => m.MailId));
+                Assert.Equal(new DateTime(2026, 12, 10, 8, 15, 2), spam[0].ReceivedDate);
+                Assert.Equal(12.4, spam[0].Score);
+                Assert.Equal(new[] { "F3001", "F3002" }, (await Connector.Instance.GetEmails('F')).Select(m => m.MailId));
+                Assert.Equal(new[] { "B4001" }, (await Connector.Instance.GetEmails('B')).Select(m => m.MailId));
+                Assert.Equal(new[] { "V5001", "V5002" }, (await Connector.Instance.GetEmails('V')).Select(m => m.MailId));
+            }
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public async Task DeliveredMessagesLeaveTheList(bool encrypt)
+        {
+            using (new ServerFixture(encrypt))
+            {
+                await Connector.Instance.MarkAsSpam("D1001");
+                await Connector.Instance.DeliverEmail("S2001");
+                await Connector.Instance.MarkAsNotSpam("S2002");
+                Assert.Equal(new[] { "S2003" }, (await Connector.Instance.GetEmails('S')).Select(m => m.MailId));
+            }
+        }
+
+        [Fact]
+        public async Task ActionsReportTheirErrors()
+        {
+            using (new ServerFixture())
+            {
+                await Assert.ThrowsAsync<InvalidParametersException>(() => Connector.Instance.MarkAsSpam(" "));
+                await Assert.ThrowsAsync<RequestException>(() => Connector.Instance.MarkAsSpam("Z9999"));
+                Settings.Password = "sbagliata";
+                Connector.Instance.UpdateParameters();
+                await Assert.ThrowsAsync<InvalidCredentialsException>(() => Connector.Instance.DeliverEmail("S2001"));
+                Settings.Password = "";
+                Connector.Instance.UpdateParameters();
+                await Assert.ThrowsAsync<NotConfiguredException>(() => Connector.Instance.MarkAsNotSpam("S2001"));
+                await Assert.ThrowsAsync<NotConfiguredException>(() => Connector.Instance.GetEmails('S'));
+            }
+        }
+
+        [Fact]
+        public async Task CredentialsCheckTellsWrongFromRight()
+        {
+            using (new ServerFixture())
+            {
+                Assert.False(await CalmeRiaOptionsPageAction.UsernameAndOrPasswordAreWrong(new Security.Helpers.Credentials()));
+                Settings.Password = "sbagliata";
+                Connector.Instance.UpdateParameters();
+                Assert.True(await CalmeRiaOptionsPageAction.UsernameAndOrPasswordAreWrong(new Security.Helpers.Credentials()));
+            }
+        }
+    }
+}
