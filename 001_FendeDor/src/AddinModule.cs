@@ -224,10 +224,10 @@ namespace FendeDor
             var nSpace = OutlookApp.GetNamespace("MAPI");
             var defaultStore = nSpace.DefaultStore;
             string storeDisplayName = defaultStore.DisplayName;
-            // The display name has already been copied into a string, so both COM objects can be
-            // released here rather than left for the finalizer.
-            Marshal.ReleaseComObject(defaultStore);
-            Marshal.ReleaseComObject(nSpace);
+            // The display name has already been copied into a string, so both objects can be
+            // released here rather than left for the finalizer; only COM objects can be released.
+            if (Marshal.IsComObject(defaultStore)) Marshal.ReleaseComObject(defaultStore);
+            if (Marshal.IsComObject(nSpace)) Marshal.ReleaseComObject(nSpace);
             // Create form folder rules
             var CalmeRiaFolderFormRule = new ADXOlFormsCollectionItem();
             var SpamFolderFormRule = new ADXOlFormsCollectionItem();

@@ -255,6 +255,9 @@ namespace FendeDor.Security.Forms
         {
             // Runs on OK, Cancel and the window close button alike.
             Global.OptionsPageIsOpen = false;
+
+            // Resume the reload timer paused in OptionsPage_Load.
+            new CalmeRiaExplorerAction().ResumeReloadTimer();
         }
         #endregion
 
