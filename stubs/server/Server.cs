@@ -131,6 +131,7 @@ namespace CalmeRiaServer
                 context.Response.StatusCode = 500;
                 body = Encoding.UTF8.GetBytes(ex.Message);
             }
+            Console.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " -> " + context.Response.StatusCode);
             context.Response.ContentType = contentType;
             context.Response.ContentLength64 = body.Length;
             context.Response.OutputStream.Write(body, 0, body.Length);

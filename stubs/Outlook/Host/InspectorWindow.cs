@@ -1,5 +1,6 @@
 // Part of the stand-in Outlook program (not Outlook): the window of an opened message, with the
 // add-in's read-message buttons and the forms it registers as the inspector's right subpane.
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -36,7 +37,9 @@ namespace OutlookHost
                 if (form is ADXOlForm olForm) olForm.InspectorObj = inspector;
                 MainWindow.Embed(form, subpane);
             }
-            Activated += (s, e) => container.Components.OfType<ADXOutlookAppEvents>().FirstOrDefault()?.RaiseInspectorActivate(inspector, "Posta in arrivo");
+            EventHandler activate = (s, e) => container.Components.OfType<ADXOutlookAppEvents>().FirstOrDefault()?.RaiseInspectorActivate(inspector, "Posta in arrivo");
+            Shown += activate;
+            Activated += activate;
         }
     }
 }

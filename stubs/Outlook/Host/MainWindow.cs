@@ -58,6 +58,7 @@ namespace OutlookHost
             Controls.Add(ribbon);
             Controls.Add(menu);
             MainMenuStrip = menu;
+            Shown += (s, e) => Events?.RaiseExplorerActivate(explorer);
             Activated += (s, e) => Events?.RaiseExplorerActivate(explorer);
         }
 
@@ -150,12 +151,12 @@ namespace OutlookHost
         private void ShowOptions()
         {
             var page = (Control)Activator.CreateInstance(module.GetType().Assembly.GetType(module.PageType));
-            using (var dialog = new Form { Text = module.PageTitle, ClientSize = page.Size, StartPosition = FormStartPosition.CenterParent })
-            {
-                page.Dock = DockStyle.Fill;
-                dialog.Controls.Add(page);
-                dialog.ShowDialog(this);
-            }
+            // Shown modeless: Mono's modal loop would disable the page's own embedded form.
+            var dialog = new Form { Text = module.PageTitle, ClientSize = page.Size, StartPosition = FormStartPosition.CenterParent };
+            page.Dock = DockStyle.Fill;
+            dialog.Controls.Add(page);
+            dialog.FormClosed += (s, e) => dialog.Dispose();
+            dialog.Show(this);
         }
     }
 }
