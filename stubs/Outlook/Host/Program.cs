@@ -11,7 +11,7 @@ using AddinExpress.MSO;
 
 namespace OutlookHost
 {
-    static class Program
+    public static class Program
     {
         public const string AddinProgId = "FendeDor.AddinModule";
 
@@ -19,9 +19,7 @@ namespace OutlookHost
         static void Main()
         {
             Application.EnableVisualStyles();
-            var assembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FendeDor.dll"));
-            var type = assembly.GetTypes().First(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == AddinProgId);
-            var module = (ADXAddinModule)Activator.CreateInstance(type);
+            var module = LoadAddin(AppDomain.CurrentDomain.BaseDirectory);
             var store = new HostStore("Posta", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mail"));
 
             var window = new MainWindow(module, store);
@@ -29,6 +27,14 @@ namespace OutlookHost
             module.OnStartupComplete();
             window.LoadAddin();
             Application.Run(window);
+        }
+
+        /// <summary>Creates the add-in as Outlook does: the class of FendeDor.dll with its ProgId.</summary>
+        public static ADXAddinModule LoadAddin(string folder)
+        {
+            var assembly = Assembly.LoadFrom(Path.Combine(folder, "FendeDor.dll"));
+            var type = assembly.GetTypes().First(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == AddinProgId);
+            return (ADXAddinModule)Activator.CreateInstance(type);
         }
     }
 }

@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using FendeDor.Security.Exceptions;
+using FendeDor.Security.Forms;
+using FendeDor.Security.Helpers;
+using OutlookHost;
+using Xunit;
+
+namespace FendeDor.Tests
+{
+    public class HostTests
+    {
+        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        private static int Rows(string folder, TreeView tree)
+        {
+            tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.Text == folder);
+            var viewer = Application.OpenForms.OfType<Viewer>().Single(v => v.FolderName.EndsWith(folder));
+            var grid = Find<DataGridView>(viewer, "EmailsGridView");
+            Ui.PumpUntil(() => grid.Rows.Count > 0);
+            return grid.Rows.Count;
+        }
+
+        [Fact]
+        public void AddinRunsInTheHostWithItsFormsAndPane()
+        {
+            using (new ServerFixture())
+            {
+                try
+                {
+                    Ui.Run(() =>
+                    {
+                        var module = OutlookHost.Program.LoadAddin(AppDomain.CurrentDomain.BaseDirectory);
+                        var store = new HostStore("Posta", TestPaths.Mail(""));
+                        using (var window = new MainWindow(module, store))
+                        {
+                            module.OnConnection(store);
+                            module.OnStartupComplete();
+                            window.LoadAddin();
+                            window.Show();
+
+                            var explorer = (Explorer)Application.OpenForms["Explorer"];
+                            var spam = Find<Label>(explorer, "SpamQty");
+                            Assert.True(Ui.PumpUntil(() => spam.Text == "3"));
+
+                            var tree = window.Controls.OfType<TreeView>().Single();
+                            Assert.Equal(3, Rows("Email di Spam", tree));
+                            Assert.Equal(2, Rows("Email infette", tree));
+
+                            using (var inspector = new InspectorWindow(module, store.Inbox.Single(m => m.Subject == "Fattura di dicembre")))
+                            {
+                                inspector.Show();
+                                Assert.Equal(2, Find<ListView>(inspector, "ItemsList").Items.Count);
+                            }
+
+                            // The options page pauses the pane's reload timer, and its closing resumes it.
+                            var options = new OptionsPage();
+                            options.Show();
+                            Assert.False(explorer.ftExplorerReloadTimer.Enabled);
+                            options.Close();
+                            Assert.True(explorer.ftExplorerReloadTimer.Enabled);
+                        }
+                    });
+                }
+                finally
+                {
+                    Global.ExplorerLoaded = false;
+                    Global.OptionsPageIsOpen = false;
+                    ExceptionCentral.DelayCredentialsExceptionOnStartup = false;
+                }
+            }
+        }
+    }
+}
