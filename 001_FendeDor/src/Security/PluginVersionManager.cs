@@ -200,7 +200,7 @@ namespace FendeDor.Security
                 // hard-coded the relative position of downloader
                 var basePath = System.AppDomain.CurrentDomain.BaseDirectory;
                 var downloaderFolder = "calmeriaplugindownloader";
-                var downloaderExecutable = "calmeriaplugindownloader";
+                var downloaderExecutable = "calmeriaplugindownloader.exe";
                 var rootUrl = Properties.Settings.Default.ServiceUrl + "/OutlookPlugin";
                 var zipNameAndVersion = Properties.Settings.Default.OnlinePluginZipFileName + Properties.Settings.Default.OnlinePluginZipFileVersion;
                 var executableFullPath = Path.Combine(basePath, downloaderFolder, downloaderExecutable);
