@@ -134,7 +134,13 @@ namespace CalmeRiaServer
             Console.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " -> " + context.Response.StatusCode);
             context.Response.ContentType = contentType;
             context.Response.ContentLength64 = body.Length;
-            context.Response.OutputStream.Write(body, 0, body.Length);
+            // Packages go out in pieces, as over a real line, so the downloader shows its progress.
+            int piece = context.Request.Url.AbsolutePath.EndsWith(".zip") ? 1 << 17 : body.Length;
+            for (int sent = 0; sent < body.Length; sent += piece)
+            {
+                context.Response.OutputStream.Write(body, sent, Math.Min(piece, body.Length - sent));
+                if (piece < body.Length) System.Threading.Thread.Sleep(100);
+            }
             context.Response.Close();
         }
 
@@ -302,9 +308,14 @@ namespace CalmeRiaServer
             if (!script.EndsWith(dotted + ".zip") || script.Contains("/")) return null;
             using (var stream = new MemoryStream())
             {
+                // A package of a few megabytes that does not compress, so the download takes a while.
+                var content = new byte[4 << 20];
+                new Random(Version).NextBytes(content);
+                var header = Encoding.ASCII.GetBytes("CalmeRia plugin " + dotted + " (pacchetto del server di prova)\n");
+                Array.Copy(header, content, header.Length);
                 using (var zip = new ZipArchive(stream, ZipArchiveMode.Create, true))
-                using (var writer = new StreamWriter(zip.CreateEntry(script.Substring(0, script.Length - 4) + ".msi").Open()))
-                    writer.Write("CalmeRia plugin " + dotted + " (pacchetto del server di prova)");
+                using (var entry = zip.CreateEntry(script.Substring(0, script.Length - 4) + ".msi").Open())
+                    entry.Write(content, 0, content.Length);
                 return stream.ToArray();
             }
         }
