@@ -46,6 +46,9 @@ namespace FendeDor.Tests
 
                             var tree = window.Controls.OfType<TreeView>().Single();
                             Assert.Equal(3, Rows("Email di Spam", tree));
+                            var viewer = Application.OpenForms.OfType<Viewer>().Single();
+                            ((ToolStripTextBox)Find<ToolStrip>(viewer, "ToolStrip").Items["SearchInput"]).Text = "vinci";
+                            Assert.Equal(new[] { "S2001" }, Find<DataGridView>(viewer, "EmailsGridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Mail ID"].Value));
                             Assert.Equal(2, Rows("Email infette", tree));
 
                             using (var inspector = new InspectorWindow(module, store.Inbox.Single(m => m.Subject == "Fattura di dicembre")))
