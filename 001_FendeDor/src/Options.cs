@@ -30,7 +30,7 @@ namespace FendeDor
         protected override void OnHandleDestroyed(EventArgs e)
         {
             // The window showing the page is closing: the page closes too, as it does on its own.
-            if (!optionsPage.IsDisposed && !Disposing) optionsPage.Close();
+            if (!optionsPage.IsDisposed) optionsPage.Close();
             base.OnHandleDestroyed(e);
         }
     }

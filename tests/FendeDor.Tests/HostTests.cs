@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using FendeDor.Security.Exceptions;
-using FendeDor.Security.Forms;
 using FendeDor.Security.Helpers;
 using OutlookHost;
 using Xunit;
@@ -57,11 +56,15 @@ namespace FendeDor.Tests
                                 Assert.Equal(2, Find<ListView>(inspector, "ItemsList").Items.Count);
                             }
 
-                            // The options page pauses the pane's reload timer, and its closing resumes it.
-                            var options = new OptionsPage();
-                            options.Show();
+                            // The options page, shown in the host's dialog, pauses the pane's reload
+                            // timer, and closing the dialog resumes it.
+                            var dialog = new Form();
+                            dialog.Controls.Add((Control)Activator.CreateInstance(module.GetType().Assembly.GetType(module.PageType)));
+                            dialog.Show();
+                            Assert.True(Global.OptionsPageIsOpen);
                             Assert.False(explorer.ftExplorerReloadTimer.Enabled);
-                            options.Close();
+                            dialog.Close();
+                            Assert.False(Global.OptionsPageIsOpen);
                             Assert.True(explorer.ftExplorerReloadTimer.Enabled);
                         }
                     });
