@@ -106,25 +106,13 @@ namespace CalmeRiaServer
                     using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                         query.Add(HttpUtility.ParseQueryString(reader.ReadToEnd()));
 
-                if (!path.StartsWith(basePath))
-                {
-                    context.Response.StatusCode = 404;
-                    body = Encoding.UTF8.GetBytes("Not found");
-                }
-                else if (path == basePath + "xlogin.php")
-                    body = Encoding.UTF8.GetBytes(Login(context, query));
+                object answer = null;
+                if (path == basePath + "xlogin.php")
+                    answer = Login(context, query);
                 else if (path.StartsWith(basePath + "OutlookPlugin/"))
-                {
-                    var script = path.Substring(basePath.Length + "OutlookPlugin/".Length);
-                    var answer = Plugin(context, script, query, ref contentType);
-                    if (answer == null) context.Response.StatusCode = 404;
-                    body = answer as byte[] ?? Encoding.UTF8.GetBytes((answer as string) ?? "Not found");
-                }
-                else
-                {
-                    context.Response.StatusCode = 404;
-                    body = Encoding.UTF8.GetBytes("Not found");
-                }
+                    answer = Plugin(context, path.Substring(basePath.Length + "OutlookPlugin/".Length), query, ref contentType);
+                if (answer == null) context.Response.StatusCode = 404;
+                body = answer as byte[] ?? Encoding.UTF8.GetBytes((answer as string) ?? "Not found");
             }
             catch (Exception ex)
             {

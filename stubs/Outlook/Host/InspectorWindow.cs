@@ -14,7 +14,6 @@ namespace OutlookHost
         public InspectorWindow(ADXAddinModule module, EmlMailItem mail)
         {
             var inspector = new HostInspector(mail);
-            var container = module.GetContainer();
             Text = mail.Subject + " - Messaggio";
             Size = new Size(900, 520);
             var text = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Vertical, Text = "Da: " + mail.From + "\r\nOggetto: " + mail.Subject + "\r\n\r\n" + mail.Body.Replace("\n", "\r\n") };
@@ -23,21 +22,16 @@ namespace OutlookHost
             Controls.Add(text);
             Controls.Add(subpane);
             Controls.Add(ribbon);
-            MainWindow.AddRibbonButtons(ribbon, container.Components.OfType<ADXRibbonButton>(), ADXRibbons.msrOutlookMailRead);
-            var refresh = new Timer { Interval = 300 };
-            refresh.Tick += (s, e) => MainWindow.RefreshRibbon(ribbon);
-            refresh.Start();
-            FormClosed += (s, e) => refresh.Dispose();
+            MainWindow.AddRibbonButtons(ribbon, MainWindow.Components<ADXRibbonButton>(module), ADXRibbons.msrOutlookMailRead);
 
-            foreach (var item in container.Components.OfType<ADXOlFormsManager>().SelectMany(m => m.Items)
+            foreach (var item in MainWindow.FormItems(module)
                 .Where(i => i.InspectorLayout == ADXOlInspectorLayout.RightSubpane && i.InspectorMode == ADXOlInspectorMode.Read))
             {
-                var type = module.GetType().Assembly.GetType(item.FormClassName);
-                var form = (Form)System.Activator.CreateInstance(type);
+                var form = MainWindow.Create<Form>(module, item.FormClassName);
                 if (form is ADXOlForm olForm) olForm.InspectorObj = inspector;
                 MainWindow.Embed(form, subpane);
             }
-            EventHandler activate = (s, e) => container.Components.OfType<ADXOutlookAppEvents>().FirstOrDefault()?.RaiseInspectorActivate(inspector, "Posta in arrivo");
+            EventHandler activate = (s, e) => MainWindow.Components<ADXOutlookAppEvents>(module).FirstOrDefault()?.RaiseInspectorActivate(inspector, "Posta in arrivo");
             Shown += activate;
             Activated += activate;
         }

@@ -21,7 +21,6 @@ namespace OutlookHost
         private readonly Panel dockRight = new Panel { Dock = DockStyle.Right, Width = 270 };
         private readonly ListView inbox = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
         private readonly ToolStrip ribbon = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
-        private readonly Timer ribbonRefresh = new Timer { Interval = 300 };
         private Form folderForm;
 
         public MainWindow(ADXAddinModule module, HostStore store)
@@ -62,26 +61,25 @@ namespace OutlookHost
             Activated += (s, e) => Events?.RaiseExplorerActivate(explorer);
         }
 
-        private T[] Components<T>() => module.GetContainer().Components.OfType<T>().ToArray();
-        private ADXOutlookAppEvents Events => Components<ADXOutlookAppEvents>().FirstOrDefault();
+        public static IEnumerable<T> Components<T>(ADXAddinModule module) => module.GetContainer().Components.OfType<T>();
+        public static IEnumerable<ADXOlFormsCollectionItem> FormItems(ADXAddinModule module) => Components<ADXOlFormsManager>(module).SelectMany(m => m.Items);
+        private ADXOutlookAppEvents Events => Components<ADXOutlookAppEvents>(module).FirstOrDefault();
 
         /// <summary>Builds the ribbon, the folders and the DockRight pane from the add-in's components.</summary>
         public void LoadAddin()
         {
-            ribbonRefresh.Tick += (s, e) => RefreshRibbon(ribbon);
-            ribbonRefresh.Start();
-            AddRibbonButtons(ribbon, Components<ADXRibbonButton>(), ADXRibbons.msrOutlookExplorer);
+            AddRibbonButtons(ribbon, Components<ADXRibbonButton>(module), ADXRibbons.msrOutlookExplorer);
 
             var root = folders.Nodes.Add(store.DisplayName);
             root.Tag = store.DisplayName;
             root.Nodes.Add(new TreeNode("Posta in arrivo") { Tag = store.DisplayName + @"\Posta in arrivo" });
-            foreach (var solution in Components<ADXOLSolutionModule>())
+            foreach (var solution in Components<ADXOLSolutionModule>(module))
                 AddFolders(root, solution.Folders);
             folders.ExpandAll();
             folders.SelectedNode = root.Nodes[0];
 
-            foreach (var item in FormItems().Where(i => i.ExplorerLayout == ADXOlExplorerLayout.DockRight))
-                Embed(CreateForm(item.FormClassName), dockRight);
+            foreach (var item in FormItems(module).Where(i => i.ExplorerLayout == ADXOlExplorerLayout.DockRight))
+                Embed(Create<Form>(module, item.FormClassName), dockRight);
         }
 
         private void AddFolders(TreeNode parent, IEnumerable<ADXOLSolutionFolder> children)
@@ -94,14 +92,13 @@ namespace OutlookHost
             }
         }
 
-        private IEnumerable<ADXOlFormsCollectionItem> FormItems() => Components<ADXOlFormsManager>().SelectMany(m => m.Items);
-
-        public Form CreateForm(string className)
+        /// <summary>Creates a form or page of the add-in by the class name it registers.</summary>
+        public static T Create<T>(ADXAddinModule module, string className)
         {
             var type = module.GetType().Assembly.GetType(className);
             if (type == null)
                 throw new TypeLoadException("Il componente aggiuntivo non contiene " + className);
-            return (Form)Activator.CreateInstance(type);
+            return (T)Activator.CreateInstance(type);
         }
 
         public static void Embed(Form form, Control parent)
@@ -117,10 +114,10 @@ namespace OutlookHost
         {
             folderForm?.Close();
             folderForm = null;
-            var rule = FormItems().FirstOrDefault(i => i.ExplorerLayout == ADXOlExplorerLayout.FolderView && i.FolderName == path);
+            var rule = FormItems(module).FirstOrDefault(i => i.ExplorerLayout == ADXOlExplorerLayout.FolderView && i.FolderName == path);
             inbox.Visible = rule == null;
             if (rule == null) return;
-            folderForm = CreateForm(rule.FormClassName);
+            folderForm = Create<Form>(module, rule.FormClassName);
             if (folderForm is ADXOlForm olForm) olForm.FolderName = path;
             Embed(folderForm, view);
             folderForm.BringToFront();
@@ -135,9 +132,14 @@ namespace OutlookHost
                 strip.Items.Add(item);
             }
             RefreshRibbon(strip);
+            // The add-in changes its buttons whenever it likes; the strip follows them.
+            var refresh = new Timer { Interval = 300 };
+            refresh.Tick += (s, e) => RefreshRibbon(strip);
+            refresh.Start();
+            strip.Disposed += (s, e) => refresh.Dispose();
         }
 
-        public static void RefreshRibbon(ToolStrip strip)
+        private static void RefreshRibbon(ToolStrip strip)
         {
             foreach (var item in strip.Items.OfType<ToolStripButton>())
             {
@@ -150,7 +152,7 @@ namespace OutlookHost
 
         private void ShowOptions()
         {
-            var page = (Control)Activator.CreateInstance(module.GetType().Assembly.GetType(module.PageType));
+            var page = Create<Control>(module, module.PageType);
             // Shown modeless: Mono's modal loop would disable the page's own embedded form.
             var dialog = new Form { Text = module.PageTitle, ClientSize = page.Size, StartPosition = FormStartPosition.CenterParent };
             page.Dock = DockStyle.Fill;
