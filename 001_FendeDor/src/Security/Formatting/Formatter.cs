@@ -54,16 +54,9 @@ namespace FendeDor.Security.Formatting
         {
             if (string.IsNullOrEmpty(charSet))
             {
-                // Greedy match: with several encoded words on one line it spans from the first
-                // "=?" to the last "?Q?", so only the last charset name can be recovered.
-                Regex charSetMatcher = new Regex("=\\?.*\\?Q\\?", RegexOptions.IgnoreCase);
-                MatchCollection charSets = charSetMatcher.Matches(input);
-                foreach (Match m in charSets)
-                {
-                    charSet = m.Groups[0].Value.Replace("=?", "").Replace("?Q?", "");
-                    // Every "?=" in the text is removed, not only those closing an encoded word.
-                    input = input.Replace(m.Groups[0].Value, "").Replace("?=", "");
-                }
+                // One encoded word at a time: its payload, "_" read as a space, is decoded with its own charset.
+                Regex charSetMatcher = new Regex("=\\?([^?]*)\\?Q\\?(.*?)\\?=", RegexOptions.IgnoreCase);
+                input = charSetMatcher.Replace(input, m => DecodeMultiEncodedUTF8String(m.Groups[2].Value.Replace("_", " "), m.Groups[1].Value));
             }
 
             //Use ASCII Encoding
@@ -82,24 +75,18 @@ namespace FendeDor.Security.Formatting
                 }
             }
 
-            // Matches uppercase hex only, for example "=C3", which becomes byte 0xC3 decoded with
-            // enc. Each byte is decoded on its own, so a multi-byte UTF-8 sequence does not come
-            // back as one character.
-            Regex reg2 = new Regex("=[0-9A-Z]{2}", RegexOptions.Multiline);
-            MatchCollection hexEncoding = reg2.Matches(input);
-
-            foreach (Match m in hexEncoding)
+            // Matches runs of hex bytes in either case, for example "=C3=A8", decoded together with enc
+            // so that a multi-byte UTF-8 letter comes back as one character; only with a known charset.
+            Regex reg2 = new Regex("(=[0-9A-F]{2})+", RegexOptions.IgnoreCase);
+            if (!string.IsNullOrEmpty(charSet))
             {
-                try
+                input = reg2.Replace(input, m =>
                 {
-                    byte[] b = { Byte.Parse(m.Groups[0].Value.Substring(1), System.Globalization.NumberStyles.AllowHexSpecifier) };
-                    char[] hexEncodingValue = enc.GetChars(b);
-
-                    // Replace swaps every occurrence of the same sequence at once, so repeated
-                    // matches later in the loop find nothing left to change.
-                    input = input.Replace(m.Groups[0].Value, hexEncodingValue[0].ToString());
-                }
-                catch { }
+                    byte[] b = new byte[m.Length / 3];
+                    for (int i = 0; i < b.Length; i++)
+                        b[i] = Convert.ToByte(m.Value.Substring(3 * i + 1, 2), 16);
+                    return enc.GetString(b);
+                });
             }
 
             Regex reg = new Regex("=\\?utf-8\\?B\\?(.*?)\\?=", RegexOptions.IgnoreCase);
