@@ -293,7 +293,7 @@ namespace CalmeRiaServer
         private object Package(string script)
         {
             var dotted = string.Join(".", Version.ToString().ToCharArray());
-            if (!script.EndsWith(dotted + ".zip") || script.Contains("/")) return null;
+            if (script != "CalmeRiaOutlookPlugin" + dotted + ".zip") return null;
             using (var stream = new MemoryStream())
             {
                 // A package of a few megabytes that does not compress, so the download takes a while.

@@ -56,15 +56,19 @@ namespace FendeDor.Tests
         }
 
         [Fact]
-        public void DownloaderUnpacksTheServersPackage()
+        public async Task DownloaderUnpacksTheServersPackage()
         {
             var bin = Path.Combine(TestPaths.Root, "stubs", "bin");
             Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             using (var fixture = new ServerFixture(version: 1001))
             {
+                Assert.True(await new PluginVersionManager().VersionOnServerIsNewer());
+                // The package name as the add-in builds it at its next start, from the saved settings.
+                Properties.Settings.Default.Reload();
+                var name = Properties.Settings.Default.OnlinePluginZipFileName + Properties.Settings.Default.OnlinePluginZipFileVersion;
                 var messages = new List<string>();
-                var (ui, folder) = Download(fixture.Server.ServiceUrl + "/OutlookPlugin", "CalmeRiaOutlookPlugin1.0.0.1", messages);
-                Assert.True(Ui.PumpUntil(() => File.Exists(Path.Combine(folder, "CalmeRiaOutlookPlugin1.0.0.1.msi")), 30000));
+                var (ui, folder) = Download(fixture.Server.ServiceUrl + "/OutlookPlugin", name, messages);
+                Assert.True(Ui.PumpUntil(() => File.Exists(Path.Combine(folder, name + ".msi")), 30000));
                 Assert.False(Ui.PumpUntil(() => messages.Any(), 1000));
                 Assert.True(ui.IsDisposed);
 

@@ -92,12 +92,11 @@ namespace FendeDor.Properties
             set { this["OnlinePluginZipFileVersion"] = value; }
         }
 
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("CalmeRiaOutlookPlugin")]
         public string OnlinePluginZipFileName
         {
             get { return ((string)(this["OnlinePluginZipFileName"])); }
-            set { this["OnlinePluginZipFileName"] = value; }
         }
     }
 }
