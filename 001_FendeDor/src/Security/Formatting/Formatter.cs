@@ -77,9 +77,9 @@ namespace FendeDor.Security.Formatting
 
             // Matches runs of hex bytes in either case, for example "=C3=A8", decoded together with enc
             // so that a multi-byte UTF-8 letter comes back as one character; only with a known charset.
-            Regex reg2 = new Regex("(=[0-9A-F]{2})+", RegexOptions.IgnoreCase);
             if (!string.IsNullOrEmpty(charSet))
             {
+                Regex reg2 = new Regex("(=[0-9A-F]{2})+", RegexOptions.IgnoreCase);
                 input = reg2.Replace(input, m =>
                 {
                     byte[] b = new byte[m.Length / 3];
