@@ -112,7 +112,10 @@ namespace FendeDor
                 
                 var exp = (Microsoft.Office.Interop.Outlook.Explorer)explorer;
                 // Outlook collections are 1-based, so Selection[1] is the single selected item.
-                // Any other selection count leaves the button as it was.
+                // Any other selection, or a single item that is no mail, disables the button and
+                // clears the id of a previously selected message.
+                ExplorerRibbonButton.Enabled = false;
+                ExplorerRibbonButton.ScreenTip = null;
                 if (exp.Selection.Count == 1)
                 {
                     if (exp.Selection[1] is Microsoft.Office.Interop.Outlook.MailItem)

@@ -81,9 +81,9 @@ namespace FendeDor
                 BrokenPanel.Visible = Settings.ShowBroken;
                 BlockedPanel.Visible = Settings.ShowBlocked;
 
-                // Each pass adds another Tick subscription without removing the previous one, so
-                // after n passes one tick calls ReloadExplorerForm n times. Only the first call
-                // per cycle gets past the IsUpdating guard.
+                // Removed before it is added, so each pass leaves one Tick subscription and a tick
+                // reloads once.
+                ReloadTimer.Tick -= new EventHandler(ReloadTimer_Tick);
                 ReloadTimer.Tick += new EventHandler(ReloadTimer_Tick);
                 // UpdateInterval is in minutes. For example, 5 minutes gives 300000 ms.
                 // Convert.ToInt32 throws OverflowException above int.MaxValue ms, which is about
@@ -92,9 +92,8 @@ namespace FendeDor
                 ReloadTimer.Start();
                 ReloadButton.Enabled = false;
                 WebButton.Enabled = false;
-                // IsUpdating stays true until UpdateExplorerData runs on the UI thread. If
-                // ReloadTotals throws a SystemException, that never happens, so later ticks and
-                // reloads are ignored until it is reset.
+                // IsUpdating stays true until UpdateExplorerData runs on the UI thread, or until
+                // ReloadTotals catches a SystemException.
                 IsUpdating = true; 
                 // This runs off the UI thread, so every control change after it must go through
                 // Invoke. Here that means UpdateExplorerData and ToggleWebBtn.
@@ -121,7 +120,9 @@ namespace FendeDor
                 UpdateExplorerData(spam, infected, blocked, broken);
             }catch(SystemException e)
             {
-
+                // A failed pass lets the next tick or a press of the reload button try again.
+                IsUpdating = false;
+                EnableToolstripBtn(ReloadButton);
             }
         }
         /// <summary>
@@ -187,7 +188,7 @@ namespace FendeDor
             f.Focus();
         }
 
-        private void ReloadTimer_Tick(object sender, EventArgs e)
+        internal void ReloadTimer_Tick(object sender, EventArgs e)
         {
             ReloadExplorerForm();
         }

@@ -26,7 +26,9 @@ namespace FendeDor
         private ToolStripTextBox SearchInput;
         private ToolStripLabel SearchLabel;
         private Label LoadingLabel;
-        private DataTable Table = new DataTable();
+        // Holds the searched column from the start, so typing before the emails arrive filters an
+        // empty table instead of failing.
+        private DataTable Table = new DataTable { Columns = { { "_RowString", typeof(string) } } };
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -40,7 +42,9 @@ namespace FendeDor
             // client area.
             this.Size = new Size(1050, 750);
             // Loading runs on a pool thread so the constructor returns at once; every UI update
-            // from the load must be marshalled back through Invoke.
+            // from the load must be marshalled back through Invoke, which needs the form's handle
+            // to exist, also when the load ends before the form is shown.
+            CreateHandle();
             Task.Run(async () => await LoadEmails(mailType));
         }
 

@@ -4,6 +4,8 @@ using System.Threading.Tasks;
 using FendeDor.Exceptions;
 using FendeDor.Helpers;
 using FendeDor.Security.Controllers;
+using FendeDor.Security.Crypto;
+using RestSharp;
 using Xunit;
 
 namespace FendeDor.Tests
@@ -67,6 +69,49 @@ namespace FendeDor.Tests
                 Connector.Instance.UpdateParameters();
                 await Assert.ThrowsAsync<NotConfiguredException>(() => Connector.Instance.MarkAsNotSpam("S2001"));
                 await Assert.ThrowsAsync<NotConfiguredException>(() => Connector.Instance.GetEmails('S'));
+            }
+        }
+
+        [Fact]
+        public async Task ANewServiceAddressIsUsedAfterTheUpdate()
+        {
+            using (var old = new ServerFixture(false))
+            using (var fixture = new ServerFixture(false))
+            {
+                Settings.ServiceUrl = old.Server.ServiceUrl;
+                Connector.Instance.UpdateParameters();
+                Assert.Equal(3, await Connector.Instance.GetSpamTotal());
+                old.Server.Stop();
+                Settings.ServiceUrl = fixture.Server.ServiceUrl;
+                Connector.Instance.UpdateParameters();
+                Assert.Equal(3, await Connector.Instance.GetSpamTotal());
+            }
+        }
+
+        private static RestRequest SpamTotal()
+        {
+            var request = new RestRequest("OutlookPlugin/l.php", Method.GET);
+            request.AddQueryParameter("user", ServerFixture.User);
+            request.AddQueryParameter("pwd", ServerFixture.Password);
+            request.AddQueryParameter("Get", "Spam");
+            return request;
+        }
+
+        [Fact]
+        public void TwoEncryptedRequestsFromTheFormThreadBothAnswer()
+        {
+            using (new ServerFixture())
+            {
+                var client = (Aes256RestClient)Connector.Instance.Client2;
+                // Two requests started together on the form thread: the second waits for the first.
+                var both = Task.Run(() => Ui.Run(async () =>
+                {
+                    var first = client.ExecuteTaskAsync(SpamTotal());
+                    var second = client.ExecuteTaskAsync(SpamTotal());
+                    return (await first).Content + (await second).Content;
+                }));
+                Assert.True(both.Wait(20000));
+                Assert.Equal("33", both.Result);
             }
         }
 

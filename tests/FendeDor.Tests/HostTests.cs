@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FendeDor.Security.Exceptions;
 using FendeDor.Security.Helpers;
@@ -43,7 +44,19 @@ namespace FendeDor.Tests
                             var spam = Find<Label>(explorer, "SpamQty");
                             Assert.True(Ui.PumpUntil(() => spam.Text == "3"));
 
+                            // Segnala Spam carries the selected message's id, and none once the selection is gone.
+                            var inbox = window.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<ListView>()).Single();
+                            var report = MainWindow.Components<AddinExpress.MSO.ADXRibbonButton>(module).Single(b => b.Ribbons == AddinExpress.MSO.ADXRibbons.msrOutlookExplorer);
+                            inbox.Items[0].Selected = true;
+                            Assert.Equal("D1001", report.ScreenTip);
+                            inbox.Items[0].Selected = false;
+                            Assert.False(report.Enabled);
+                            Assert.Null(report.ScreenTip);
+
                             var tree = window.Controls.OfType<TreeView>().Single();
+                            // Typing in the search box before the list has arrived filters an empty list.
+                            tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.Text == "Email bloccate");
+                            ((ToolStripTextBox)Find<ToolStrip>(Application.OpenForms.OfType<Viewer>().Single(), "ToolStrip").Items["SearchInput"]).Text = "fattura";
                             Assert.Equal(3, Rows("Email di Spam", tree));
                             var viewer = Application.OpenForms.OfType<Viewer>().Single();
                             ((ToolStripTextBox)Find<ToolStrip>(viewer, "ToolStrip").Items["SearchInput"]).Text = "vinci";
@@ -66,6 +79,11 @@ namespace FendeDor.Tests
                             dialog.Close();
                             Assert.False(Global.OptionsPageIsOpen);
                             Assert.True(explorer.ftExplorerReloadTimer.Enabled);
+                            // However often the pane reloads or its timer resumes, a tick reloads once.
+                            explorer.ReloadExplorerForm();
+                            new Security.Controllers.CalmeRiaExplorerAction().ResumeReloadTimer();
+                            var tick = typeof(Timer).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Single(f => f.FieldType == typeof(EventHandler));
+                            Assert.Single(((EventHandler)tick.GetValue(explorer.ftExplorerReloadTimer)).GetInvocationList());
                         }
                     });
                 }

@@ -16,11 +16,14 @@ namespace FendeDor.Tests
         [Fact]
         public async Task OnlyANewerServerVersionIsOffered()
         {
-            using (var fixture = new ServerFixture(version: 999))
+            // A digit for each part, three or four of them: 100 is 1.0.0, the add-in's own 1.0.0.0.
+            using (var fixture = new ServerFixture(version: 100))
             {
                 Assert.False(await new PluginVersionManager().VersionOnServerIsNewer());
                 fixture.Server.Version = 1000;
                 Assert.False(await new PluginVersionManager().VersionOnServerIsNewer());
+                fixture.Server.Version = 101;
+                Assert.True(await new PluginVersionManager().VersionOnServerIsNewer());
                 fixture.Server.Version = 1001;
                 Assert.True(await new PluginVersionManager().VersionOnServerIsNewer());
                 Assert.Equal("1.0.0.1", Properties.Settings.Default.OnlinePluginZipFileVersion);

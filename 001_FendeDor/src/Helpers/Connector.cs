@@ -148,6 +148,8 @@ namespace FendeDor.Helpers
         /// <summary>Dumps settings into private fields</summary>
         public void UpdateParameters()
         {
+            // Both clients keep the address they were made with, so a new address needs new ones.
+            if (ServiceUrl != Settings.ServiceUrl) Client2 = null;
             ServiceUrl = Settings.ServiceUrl;
             UserName = Settings.UserName;
             Password = Settings.Password;
@@ -392,8 +394,8 @@ namespace FendeDor.Helpers
             if (string.IsNullOrWhiteSpace(response.Content))
                 throw new RequestException();
 
-            using (var stream = new MemoryStream(response.RawBytes))
-                return Image.FromStream(stream);
+            // The image reads from its stream for as long as it lives, so the stream is left open.
+            return Image.FromStream(new MemoryStream(response.RawBytes));
         }
 
         /// <summary>Get total number of Spam emails</summary>

@@ -170,7 +170,9 @@ namespace FendeDor.Security
 
             var tempVersion = versionNumber.Split('.');
             var currentVersion = int.Parse(String.Join("", tempVersion));
-            if (currentVersion >= onlineFileVersion)
+            // A digit for each part: the online number is read with as many digits as the local
+            // version has parts, so 915 (9.1.5) compares as 9150 with 1000 (1.0.0.0).
+            if (currentVersion >= int.Parse(versionWithoutDots.PadRight(tempVersion.Length, '0')))
             {
                 Properties.Settings.Default.disableNewVersionNotification = false;
                 Properties.Settings.Default.Save();

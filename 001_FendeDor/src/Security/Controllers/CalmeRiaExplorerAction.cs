@@ -32,9 +32,9 @@ namespace FendeDor.Security.Controllers
 		{
 			var explorerForm = (Explorer)System.Windows.Forms.Application.OpenForms["Explorer"];
 
-			explorerForm.ftExplorerReloadTimer.Tick += (object sender, EventArgs e) => {
-				explorerForm.ReloadExplorerForm();
-			};
+			// The pane's own handler, removed first, so a timer resumed many times reloads once a tick.
+			explorerForm.ftExplorerReloadTimer.Tick -= explorerForm.ReloadTimer_Tick;
+			explorerForm.ftExplorerReloadTimer.Tick += explorerForm.ReloadTimer_Tick;
 
 			explorerForm.ftExplorerReloadTimer.Interval = (int)TimeSpan.FromMinutes(Settings.UpdateInterval).TotalMilliseconds;
 			explorerForm.ftExplorerReloadTimer.Start();

@@ -117,7 +117,7 @@ namespace FendeDor.Security.Controllers
 			{
 				waitMessage.Close();
 			}
-			HandleExceptions(Ex, "", true);
+			HandleExceptions(Ex, genericExceptionMessage, handleGenericException);
 		}
 	}
 }

@@ -16,6 +16,7 @@ namespace FendeDor.Security.Crypto
         string address;
         bool connected;
         bool inUse;
+        readonly System.Threading.SemaphoreSlim sendLock = new System.Threading.SemaphoreSlim(1, 1);
         RSAtoPHPCryptography rsa;
         AEStoPHPCryptography aes;
         CookieContainer cookies;
@@ -122,111 +123,117 @@ namespace FendeDor.Security.Crypto
 
         public async Task<IRestResponse> ExecuteTaskAsync(IRestRequest request)
         {
-            while (!this.OKToSend)
-            {
-                // Sleep one second and check again
-                System.Threading.Thread.Sleep(1000);
-            }
+            // One request at a time: a second caller waits without holding its thread, and the
+            // request is freed on every way out, also when it throws.
+            await this.sendLock.WaitAsync();
 
             this.inUse = true;
 
-            if (this.Resource != request.Resource)
+            try
             {
-                // disconnect and reset url
-                if (!simpleConnect)
+                if (this.Resource != request.Resource)
                 {
-                    bool disconnected = await this.CloseConnection();
-                    if (!disconnected)
+                    // disconnect and reset url
+                    if (!simpleConnect)
                     {
-                        throw new SystemException("Cannot close secure connection.");
+                        bool disconnected = await this.CloseConnection();
+                        if (!disconnected)
+                        {
+                            throw new SystemException("Cannot close secure connection.");
+                        }
+
                     }
-
+                    this.SetRemotePhpScriptLocation(request.Resource);
                 }
-                this.SetRemotePhpScriptLocation(request.Resource);
-            }
 
-            if (!this.connected)
-            {
-                this.connected = await SetSecurePhpConnection();
-            }
+                if (!this.connected)
+                {
+                    this.connected = await SetSecurePhpConnection();
+                }
 
-            if (!this.connected)
+                if (!this.connected)
+                {
+                    this.inUse = false;
+                    throw new SecureConnectionFailedException();
+                }
+
+                // Store original parameters
+                List<Parameter> originalParameters = new List<Parameter>();
+
+                foreach (var parameter in request.Parameters)
+                {
+                    originalParameters.Add(new Parameter(parameter.Name, parameter.Value, parameter.Type));
+                }
+
+                // encipher parameters
+                foreach (var parameter in request.Parameters)
+                {
+                    parameter.Value = this.aes.Encrypt(parameter.Value.ToString());
+                }
+
+                var response = await this.client.ExecuteTaskAsync(request);
+
+                // We may receive an error (because of integrity or actual error)
+                // Because we are using a new connection for each query then this server error does not break anything
+                // (If we're not using cookies, this happens because the iv should not be reused non decrypted responses...)
+                // (If we're not using cookies, this also happens when theres an Integrity check not fulfilled)
+                // (Because client does check for success before decrypting)
+
+                // With session cookies, variable key is modified for the PHP script when there's a new client ip, host, etc.
+
+                if (this._sessionIdName != "")
+                {
+                    string serverSessionId = this.cookies.GetCookies(new Uri(this.address))[this._sessionIdName].Value;
+
+                    if (this._sessionIdValue == "")
+                    {
+                        this._sessionIdValue = serverSessionId;
+                    }
+                    else
+                    {
+
+                        if (this._sessionIdValue != serverSessionId)
+                        {
+                            this.connected = await this.SetSecurePhpConnection();
+                            if (!this.connected)
+                            {
+                                this.inUse = false;
+                                throw new SecureConnectionFailedException();
+                            }
+
+                            this._sessionIdValue = serverSessionId;
+
+                            // Encipher paramenters again
+                            foreach (var parameter in originalParameters)
+                            {
+                                parameter.Value = this.aes.Encrypt(parameter.Value.ToString());
+                            }
+
+                            // Re-fill request parameters
+                            request.Parameters.Clear();
+                            request.Parameters.AddRange(originalParameters);
+
+                            response = await this.client.ExecuteTaskAsync(request);
+                        }
+                    }
+                }
+
+                this.cookies.GetCookies(new Uri(this.address))[this._sessionIdName].Expired = true;
+
+                if (decryptResponse)
+                {
+                    response.Content = this.aes.Decrypt(response.Content);
+                }
+
+                this.inUse = false;
+
+                return response;
+            }
+            finally
             {
                 this.inUse = false;
-                throw new SecureConnectionFailedException();
+                this.sendLock.Release();
             }
-
-            // Store original parameters
-            List<Parameter> originalParameters = new List<Parameter>();
-
-            foreach (var parameter in request.Parameters)
-            {
-                originalParameters.Add(new Parameter(parameter.Name, parameter.Value, parameter.Type));
-            }
-
-            // encipher parameters
-            foreach (var parameter in request.Parameters)
-            {
-                parameter.Value = this.aes.Encrypt(parameter.Value.ToString());
-            }
-
-            var response = await this.client.ExecuteTaskAsync(request);
-
-            // We may receive an error (because of integrity or actual error)
-            // Because we are using a new connection for each query then this server error does not break anything
-            // (If we're not using cookies, this happens because the iv should not be reused non decrypted responses...)
-            // (If we're not using cookies, this also happens when theres an Integrity check not fulfilled)
-            // (Because client does check for success before decrypting)
-
-            // With session cookies, variable key is modified for the PHP script when there's a new client ip, host, etc.
-
-            if (this._sessionIdName != "")
-            {
-                string serverSessionId = this.cookies.GetCookies(new Uri(this.address))[this._sessionIdName].Value;
-
-                if (this._sessionIdValue == "")
-                {
-                    this._sessionIdValue = serverSessionId;
-                }
-                else
-                {
-
-                    if (this._sessionIdValue != serverSessionId)
-                    {
-                        this.connected = await this.SetSecurePhpConnection();
-                        if (!this.connected)
-                        {
-                            this.inUse = false;
-                            throw new SecureConnectionFailedException();
-                        }
-
-                        this._sessionIdValue = serverSessionId;
-
-                        // Encipher paramenters again
-                        foreach (var parameter in originalParameters)
-                        {
-                            parameter.Value = this.aes.Encrypt(parameter.Value.ToString());
-                        }
-
-                        // Re-fill request parameters
-                        request.Parameters.Clear();
-                        request.Parameters.AddRange(originalParameters);
-
-                        response = await this.client.ExecuteTaskAsync(request);
-                    }
-                }
-            }
-
-            this.cookies.GetCookies(new Uri(this.address))[this._sessionIdName].Expired = true;
-
-            if (decryptResponse)
-            {
-                response.Content = this.aes.Decrypt(response.Content);
-            }
-
-            this.inUse = false;
-
-            return response;
         }
 
         public async Task<bool> CloseConnection()

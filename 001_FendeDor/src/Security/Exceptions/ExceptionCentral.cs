@@ -153,10 +153,10 @@ namespace FendeDor.Security.Exceptions
             }
             if (ExceptionCentral.ShowInvalidCredentialsExceptionOnce && ExceptionCentral.InvalidCredentialsExceptionCounter > ExceptionCentral.NumberOfRequestsForEachUiUpdate) return;
 
-            ExceptionCentral.InvalidCredentialsExceptionCounter++;
+            int invalidCredentialsExceptionCount = System.Threading.Interlocked.Increment(ref ExceptionCentral.InvalidCredentialsExceptionCounter);
 
             // this avoids that the code below runs more than one time due to the multiple threads that could run this method
-            if (ExceptionCentral.InvalidCredentialsExceptionCounter % ExceptionCentral.NumberOfRequestsForEachUiUpdate != 0) return;
+            if (invalidCredentialsExceptionCount % ExceptionCentral.NumberOfRequestsForEachUiUpdate != 0) return;
 
             if (Global.ExplorerLoaded == false)
             {

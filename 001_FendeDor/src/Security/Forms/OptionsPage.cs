@@ -203,6 +203,7 @@ namespace FendeDor.Security.Forms
             }
             catch(Exception Ex)
             {
+                Global.OptionsPageIsBusyProcessing = false;
                 ExceptionCentral.HandleExceptions(
                 Ex,
                 "Errore nella pagina personalizzata delle opzioni plugin.",

@@ -33,6 +33,7 @@ namespace FendeDor.Security.Forms
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmEmailViewer));
             this.pnlButtonArea = new System.Windows.Forms.Panel();
             this.btnDeliverAndMarkAsError = new System.Windows.Forms.Button();
@@ -256,7 +257,7 @@ namespace FendeDor.Security.Forms
         }
         private void frmEmailViewer_Load(object sender, System.EventArgs e)
         {
-            ToolTip tooltip = new ToolTip();
+            ToolTip tooltip = new ToolTip(this.components);
             tooltip.SetToolTip(btnDeliver, "Consegna");
             tooltip.SetToolTip(btnDeliverAndMarkAsError, "Consegna e segnala errore");
             tooltip.SetToolTip(btnAddAddressToBlacklist, "Aggiungi indirizzo email alla blacklist");
