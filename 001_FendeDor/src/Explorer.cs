@@ -383,6 +383,8 @@ namespace FendeDor
             {
                 components.Dispose();
             }
+            // The reload timer is no component of the pane, so it is stopped with it here.
+            if (disposing) ReloadTimer.Dispose();
             base.Dispose(disposing);
         }
 

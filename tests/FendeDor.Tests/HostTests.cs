@@ -54,9 +54,11 @@ namespace FendeDor.Tests
                             Assert.Null(report.ScreenTip);
 
                             var tree = window.Controls.OfType<TreeView>().Single();
-                            // Typing in the search box before the list has arrived filters an empty list.
+                            // Typing in the search box before the list has arrived filters an empty list, then the list comes.
                             tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Single(n => n.Text == "Email bloccate");
-                            ((ToolStripTextBox)Find<ToolStrip>(Application.OpenForms.OfType<Viewer>().Single(), "ToolStrip").Items["SearchInput"]).Text = "fattura";
+                            var blocked = Application.OpenForms.OfType<Viewer>().Single();
+                            ((ToolStripTextBox)Find<ToolStrip>(blocked, "ToolStrip").Items["SearchInput"]).Text = "fattura";
+                            Assert.True(Ui.PumpUntil(() => Find<DataGridView>(blocked, "EmailsGridView").Rows.Count > 0));
                             Assert.Equal(3, Rows("Email di Spam", tree));
                             var viewer = Application.OpenForms.OfType<Viewer>().Single();
                             ((ToolStripTextBox)Find<ToolStrip>(viewer, "ToolStrip").Items["SearchInput"]).Text = "vinci";
@@ -81,6 +83,7 @@ namespace FendeDor.Tests
                             Assert.True(explorer.ftExplorerReloadTimer.Enabled);
                             // However often the pane reloads or its timer resumes, a tick reloads once.
                             explorer.ReloadExplorerForm();
+                            Assert.True(Ui.PumpUntil(() => Find<ToolStrip>(explorer, "ToolStrip").Items["ReloadButton"].Enabled));
                             new Security.Controllers.CalmeRiaExplorerAction().ResumeReloadTimer();
                             var tick = typeof(Timer).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Single(f => f.FieldType == typeof(EventHandler));
                             Assert.Single(((EventHandler)tick.GetValue(explorer.ftExplorerReloadTimer)).GetInvocationList());
