@@ -15,7 +15,6 @@ namespace FendeDor.Security.Crypto
         RestClient client;
         string address;
         bool connected;
-        bool inUse;
         readonly System.Threading.SemaphoreSlim sendLock = new System.Threading.SemaphoreSlim(1, 1);
         RSAtoPHPCryptography rsa;
         AEStoPHPCryptography aes;
@@ -38,7 +37,6 @@ namespace FendeDor.Security.Crypto
             this.client = restClient;
             this.cookies = new CookieContainer();
             this.connected = false;
-            this.inUse = false;
             this.rsa = new RSAtoPHPCryptography();
             this.aes = new AEStoPHPCryptography();
         }
@@ -63,7 +61,7 @@ namespace FendeDor.Security.Crypto
         {
             get
             {
-                return !this.inUse;
+                return this.sendLock.CurrentCount > 0;
             }
         }
 
@@ -127,8 +125,6 @@ namespace FendeDor.Security.Crypto
             // request is freed on every way out, also when it throws.
             await this.sendLock.WaitAsync();
 
-            this.inUse = true;
-
             try
             {
                 if (this.Resource != request.Resource)
@@ -153,7 +149,6 @@ namespace FendeDor.Security.Crypto
 
                 if (!this.connected)
                 {
-                    this.inUse = false;
                     throw new SecureConnectionFailedException();
                 }
 
@@ -197,7 +192,6 @@ namespace FendeDor.Security.Crypto
                             this.connected = await this.SetSecurePhpConnection();
                             if (!this.connected)
                             {
-                                this.inUse = false;
                                 throw new SecureConnectionFailedException();
                             }
 
@@ -225,13 +219,10 @@ namespace FendeDor.Security.Crypto
                     response.Content = this.aes.Decrypt(response.Content);
                 }
 
-                this.inUse = false;
-
                 return response;
             }
             finally
             {
-                this.inUse = false;
                 this.sendLock.Release();
             }
         }
