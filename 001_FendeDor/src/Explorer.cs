@@ -47,7 +47,7 @@ namespace FendeDor
         private ToolStripButton ConfigButton;
         private ToolStripButton RemoveCredentialsButton;
         private bool IsUpdating = false;
-        public Timer ftExplorerReloadTimer => ReloadTimer;
+        public Timer ExplorerReloadTimer => ReloadTimer;
         private readonly Timer ReloadTimer = new Timer();
         private Label label1;
         private IContainer components = null;
@@ -249,17 +249,17 @@ namespace FendeDor
             ToolStripButton clickedButton = (ToolStripButton)sender;
             clickedButton.Enabled = false;
             Guid uniqueToken = Guid.NewGuid();
-            CalmeRiaExplorerAction smea = new CalmeRiaExplorerAction();
+            CalmeRiaExplorerAction explorerAction = new CalmeRiaExplorerAction();
             CalmeRiaManagerAction calmeRiaManagerAction = new CalmeRiaManagerAction();
-            bool success = await smea.CreateFileStoringCredentials(uniqueToken);
+            bool success = await explorerAction.CreateFileStoringCredentials(uniqueToken);
             Exception currentException = null;
             if (success)
             {
-                String encriptedToken = "";
+                String encryptedToken = "";
                 try
                 {
-                    encriptedToken = smea.EncryptToken(uniqueToken);
-                    string queryString = "?token=" + encriptedToken;
+                    encryptedToken = explorerAction.EncryptToken(uniqueToken);
+                    string queryString = "?token=" + encryptedToken;
                     System.Diagnostics.Process.Start("https://portal.example/calmeria/OutlookPlugin/secureautologin.php" + queryString);
                 }
                 catch (Exception Ex)

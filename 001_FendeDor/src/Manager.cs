@@ -112,14 +112,14 @@ namespace FendeDor
                 Table.Rows.Add(email.MailId, email.ReceivedDate, email.Sender, email.RcptTo, formatter.DecodeMultiEncodedUTF8String(email.Subject,""), email.Score);
 
             //Le righe del datagrid devono avere una colonna in piu contente un valore di tile "Riga singola"
-            foreach (DataRow Row in Table.Rows)
+            foreach (DataRow row in Table.Rows)
             {
                 StringBuilder rowString = new StringBuilder();
                 // Count - 1 leaves out the last column, _RowString itself, so each row holds only
                 // its visible values joined by tabs, e.g. "42\t...\t7.5\t".
                 for (int x = 0; x < Table.Columns.Count - 1; x++)
-                    rowString.Append(Row[x].ToString() + "\t");  //'Formattiamo la colonna come tabulazione
-                Row["_RowString"] = rowString.ToString();
+                    rowString.Append(row[x].ToString() + "\t");  //'Formattiamo la colonna come tabulazione
+                row["_RowString"] = rowString.ToString();
             }
 
             //Impostiamo la DataTable filtrabile come  DataSource per il DataGrid

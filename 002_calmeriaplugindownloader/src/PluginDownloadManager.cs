@@ -20,10 +20,10 @@ namespace calmeriaplugindownloader
 
         public PluginDownloadManager(ProgressBar progressBar, string serviceUrl, string pluginZipFileNameAndVersion)
         {
-            string strGuid = Guid.NewGuid().ToString();
-            strGuid = strGuid.Replace("-", string.Empty);
-            strGuid = strGuid.Substring(0, 8);
-            TempFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "temp_calmeria_" + strGuid);
+            string randomDirName = Guid.NewGuid().ToString();
+            randomDirName = randomDirName.Replace("-", string.Empty);
+            randomDirName = randomDirName.Substring(0, 8);
+            TempFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "temp_calmeria_" + randomDirName);
             _progressBarRef = progressBar;
             pluginDownloadUI = (PluginDownloadUI)_progressBarRef.Parent;
             RootUrl = serviceUrl;

@@ -30,8 +30,8 @@ namespace calmeriaplugindownloader
                 return false;
             }
 
-            var sIsValid = commandLineArgs[1] == "-s" && commandLineArgs[3] == "-f";
-            if (!sIsValid)
+            var argumentsAreValid = commandLineArgs[1] == "-s" && commandLineArgs[3] == "-f";
+            if (!argumentsAreValid)
             {
                 MessageBox.Show("Invalid command line arguments", "calmeriaplugindownloader.exe error",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);

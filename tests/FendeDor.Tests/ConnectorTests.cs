@@ -102,7 +102,7 @@ namespace FendeDor.Tests
         {
             using (new ServerFixture())
             {
-                var client = (Aes256RestClient)Connector.Instance.Client2;
+                var client = (Aes256RestClient)Connector.Instance.ActiveClient;
                 // Two requests started together on the form thread: the second waits for the first.
                 var both = Task.Run(() => Ui.Run(async () =>
                 {

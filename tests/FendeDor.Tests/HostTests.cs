@@ -77,16 +77,16 @@ namespace FendeDor.Tests
                             dialog.Controls.Add((Control)Activator.CreateInstance(module.GetType().Assembly.GetType(module.PageType)));
                             dialog.Show();
                             Assert.True(Global.OptionsPageIsOpen);
-                            Assert.False(explorer.ftExplorerReloadTimer.Enabled);
+                            Assert.False(explorer.ExplorerReloadTimer.Enabled);
                             dialog.Close();
                             Assert.False(Global.OptionsPageIsOpen);
-                            Assert.True(explorer.ftExplorerReloadTimer.Enabled);
+                            Assert.True(explorer.ExplorerReloadTimer.Enabled);
                             // However often the pane reloads or its timer resumes, a tick reloads once.
                             explorer.ReloadExplorerForm();
                             Assert.True(Ui.PumpUntil(() => Find<ToolStrip>(explorer, "ToolStrip").Items["ReloadButton"].Enabled));
                             new Security.Controllers.CalmeRiaExplorerAction().ResumeReloadTimer();
                             var tick = typeof(Timer).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Single(f => f.FieldType == typeof(EventHandler));
-                            Assert.Single(((EventHandler)tick.GetValue(explorer.ftExplorerReloadTimer)).GetInvocationList());
+                            Assert.Single(((EventHandler)tick.GetValue(explorer.ExplorerReloadTimer)).GetInvocationList());
                         }
                     });
                 }

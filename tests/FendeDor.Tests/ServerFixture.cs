@@ -27,7 +27,7 @@ namespace FendeDor.Tests
             Settings.ServiceUrl = Server.ServiceUrl;
             Settings.UserName = User;
             Settings.Password = Password;
-            Connector.Instance.Client2 = null;
+            Connector.Instance.ActiveClient = null;
         }
 
         public void Dispose() => Server.Stop();

@@ -83,7 +83,7 @@ namespace FendeDor.Helpers
         }
 
         /// <summary>Crypto aware all-in-one client</summary>
-        public object Client2
+        public object ActiveClient
         {
             get
             {
@@ -108,11 +108,11 @@ namespace FendeDor.Helpers
                     UserName = null;
                     Password = null;
                 }
-                else if (value is RestClient && Client2 is RestClient)
+                else if (value is RestClient && ActiveClient is RestClient)
                 {
                     _client = (RestClient)value;
                 }
-                else if (value is Aes256RestClient && Client2 is Aes256RestClient)
+                else if (value is Aes256RestClient && ActiveClient is Aes256RestClient)
                 {
                     _aes256Client = (Aes256RestClient)value;
                 }
@@ -149,7 +149,7 @@ namespace FendeDor.Helpers
         public void UpdateParameters()
         {
             // Both clients keep the address they were made with, so a new address needs new ones.
-            if (ServiceUrl != Settings.ServiceUrl) Client2 = null;
+            if (ServiceUrl != Settings.ServiceUrl) ActiveClient = null;
             ServiceUrl = Settings.ServiceUrl;
             UserName = Settings.UserName;
             Password = Settings.Password;

@@ -20,9 +20,9 @@ namespace FendeDor.Security
         public PluginDownloadManager(ProgressBar progressBar)
         {
             // Set the directory to save temporary files while downloading plugin update
-            var rndDirname = Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8);
+            var randomDirName = Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8);
             TempFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-                        "temp_calmeria_" + rndDirname);
+                        "temp_calmeria_" + randomDirName);
 
             _progressBarRef = progressBar;
             pluginDownloadUI = (PluginDownloadUI)_progressBarRef.Parent;

@@ -22,7 +22,7 @@ namespace FendeDor.Security.Controllers
 			var explorerForm = (Explorer)System.Windows.Forms.Application.OpenForms["Explorer"];
 
 			explorerForm.ResetUI();
-			explorerForm.ftExplorerReloadTimer.Stop();
+			explorerForm.ExplorerReloadTimer.Stop();
 		}
 
 		/// <summary>
@@ -33,11 +33,11 @@ namespace FendeDor.Security.Controllers
 			var explorerForm = (Explorer)System.Windows.Forms.Application.OpenForms["Explorer"];
 
 			// The pane's own handler, removed first, so a timer resumed many times reloads once a tick.
-			explorerForm.ftExplorerReloadTimer.Tick -= explorerForm.ReloadTimer_Tick;
-			explorerForm.ftExplorerReloadTimer.Tick += explorerForm.ReloadTimer_Tick;
+			explorerForm.ExplorerReloadTimer.Tick -= explorerForm.ReloadTimer_Tick;
+			explorerForm.ExplorerReloadTimer.Tick += explorerForm.ReloadTimer_Tick;
 
-			explorerForm.ftExplorerReloadTimer.Interval = (int)TimeSpan.FromMinutes(Settings.UpdateInterval).TotalMilliseconds;
-			explorerForm.ftExplorerReloadTimer.Start();
+			explorerForm.ExplorerReloadTimer.Interval = (int)TimeSpan.FromMinutes(Settings.UpdateInterval).TotalMilliseconds;
+			explorerForm.ExplorerReloadTimer.Start();
 		}
 
 		/// <summary>
@@ -81,13 +81,13 @@ namespace FendeDor.Security.Controllers
 
 			try
 			{
-				if (Connector.Instance.Client2 is Aes256RestClient)
+				if (Connector.Instance.ActiveClient is Aes256RestClient)
 				{
-					response = await ((Aes256RestClient)Connector.Instance.Client2).ExecuteTaskAsync(request);
+					response = await ((Aes256RestClient)Connector.Instance.ActiveClient).ExecuteTaskAsync(request);
 				}
 				else
 				{
-					response = await ((RestClient)Connector.Instance.Client2).ExecuteTaskAsync(request);
+					response = await ((RestClient)Connector.Instance.ActiveClient).ExecuteTaskAsync(request);
 				}
 
 				// Let the main application check the response

@@ -50,13 +50,13 @@ namespace FendeDor.Security.Controllers
 
 					IRestResponse response;
 
-					if (Connector.Instance.Client2 is Aes256RestClient)
+					if (Connector.Instance.ActiveClient is Aes256RestClient)
 					{
-						response = await ((Aes256RestClient)Connector.Instance.Client2).ExecuteTaskAsync(request);
+						response = await ((Aes256RestClient)Connector.Instance.ActiveClient).ExecuteTaskAsync(request);
 					}
 					else
 					{
-						response = await ((RestClient)Connector.Instance.Client2).ExecuteTaskAsync(request);
+						response = await ((RestClient)Connector.Instance.ActiveClient).ExecuteTaskAsync(request);
 					}
 
 					string content = response.Content;
@@ -96,13 +96,13 @@ namespace FendeDor.Security.Controllers
 
 			IRestResponse response;
 
-			if (Connector.Instance.Client2 is Aes256RestClient)
+			if (Connector.Instance.ActiveClient is Aes256RestClient)
 			{
-				response = await ((Aes256RestClient)Connector.Instance.Client2).ExecuteTaskAsync(request);
+				response = await ((Aes256RestClient)Connector.Instance.ActiveClient).ExecuteTaskAsync(request);
 			}
 			else
 			{
-				response = await ((RestClient)Connector.Instance.Client2).ExecuteTaskAsync(request);
+				response = await ((RestClient)Connector.Instance.ActiveClient).ExecuteTaskAsync(request);
 			}
 
 			ValidateResponse(response, true, "");

@@ -32,13 +32,13 @@ namespace FendeDor.Security.Controllers
 			Instance.UpdateParameters();
 		}
 
-		public static void UpdateCache(OptionsPageCache cache, string username, string password, bool infectedFlag, bool brokenFlag, bool BlockedFlag, decimal updateInterval)
+		public static void UpdateCache(OptionsPageCache cache, string username, string password, bool infectedFlag, bool brokenFlag, bool blockedFlag, decimal updateInterval)
 		{
 			cache.UserInput = username;
 			cache.PassInput = password;
 			cache.InfectedCheckbox = infectedFlag;
 			cache.BrokenCheckbox = brokenFlag;
-			cache.BlockedCheckbox = BlockedFlag;
+			cache.BlockedCheckbox = blockedFlag;
 			cache.TimerInput = updateInterval;
 		}
 

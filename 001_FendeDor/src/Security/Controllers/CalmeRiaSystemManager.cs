@@ -28,7 +28,7 @@ namespace FendeDor.Security.Controllers
 			_powerModeDetectionEnabled = true;
 		}
 
-		public static void DisablPowerModeDetection()
+		public static void DisablePowerModeDetection()
 		{
 			SystemEvents.PowerModeChanged -= SystemEvents_PowerModeChanged;
 			_systemStatus = OsStatus.NotDetected;
@@ -51,7 +51,7 @@ namespace FendeDor.Security.Controllers
 
 		public static void ResetConnection()
 		{
-			var connection = FendeDor.Helpers.Connector.Instance.Client2;
+			var connection = FendeDor.Helpers.Connector.Instance.ActiveClient;
 
 			if (connection is Crypto.Aes256RestClient)
 			{

@@ -67,9 +67,9 @@ namespace FendeDor.Security.Crypto
 
         string Resource = "";
 
-        public void SetRemotePhpScriptLocation(string Resource)
+        public void SetRemotePhpScriptLocation(string resource)
         {
-            this.Resource = Resource;
+            this.Resource = resource;
             this.address = this.client.BaseUrl + "/" + this.Resource;
         }
 

@@ -30,8 +30,8 @@ namespace FendeDor.Security.Forms
             Global.OptionsPageIsOpen = true;
 
             // Pause reload timer.
-            CalmeRiaExplorerAction sMExplorerAction = new CalmeRiaExplorerAction();
-            sMExplorerAction.PauseReloadTimer();
+            CalmeRiaExplorerAction explorerAction = new CalmeRiaExplorerAction();
+            explorerAction.PauseReloadTimer();
 
             userInput.Text = Settings.UserName;
             passInput.Text = Settings.Password;
