@@ -20,9 +20,7 @@ namespace calmeriaplugindownloader
 
         public PluginDownloadManager(ProgressBar progressBar, string serviceUrl, string pluginZipFileNameAndVersion)
         {
-            string randomDirName = Guid.NewGuid().ToString();
-            randomDirName = randomDirName.Replace("-", string.Empty);
-            randomDirName = randomDirName.Substring(0, 8);
+            string randomDirName = Guid.NewGuid().ToString().Replace("-", string.Empty).Substring(0, 8);
             TempFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "temp_calmeria_" + randomDirName);
             _progressBarRef = progressBar;
             pluginDownloadUI = (PluginDownloadUI)_progressBarRef.Parent;

@@ -206,7 +206,7 @@ namespace FendeDor.Helpers
                     }
                 }
 
-                if (!Ex.GetType().Name.Equals("RequestException"))
+                if (!(Ex is RequestException))
                 {
                     ExceptionCentral.HandleExceptions(Ex);
                 }
@@ -336,7 +336,7 @@ namespace FendeDor.Helpers
                 {
                     var components = row.Split('\t');
 
-                    if (components.Count() < 6)
+                    if (components.Length < 6)
                     {
                         // Skip this row
                         continue;

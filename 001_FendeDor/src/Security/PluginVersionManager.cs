@@ -111,14 +111,14 @@ namespace FendeDor.Security
             if (!versionOnServerIsNewer) return;
 
             var userWantToInstallNewVersion = System.Windows.Forms.MessageBox.Show(
-                String.Format("Nuova versione di CalmeRia plugin disponibile. Vuoi installarla ora?"),
+                "Nuova versione di CalmeRia plugin disponibile. Vuoi installarla ora?",
                 "CalmeRia Plugin Manager", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
 
             if (userWantToInstallNewVersion == DialogResult.Yes)
             {
 
                 userWantToInstallNewVersion = System.Windows.Forms.MessageBox.Show(
-                String.Format("Devo chiudere Outlook. Continuo?"),
+                "Devo chiudere Outlook. Continuo?",
                 "CalmeRia Plugin Manager", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 
                 if (userWantToInstallNewVersion == DialogResult.Yes)

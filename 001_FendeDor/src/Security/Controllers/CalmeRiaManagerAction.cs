@@ -65,9 +65,7 @@ namespace FendeDor.Security.Controllers
 						throw new InvalidCredentialsException();
 
 					HtmlHelper h = new HtmlHelper();
-					string htmlDoc = h.getHtmlPrefix() + "<div id=\"myContainer\" style=\"padding-right:22px\">" + content + "</div>" + h.getHtmlPostfix();
-
-					return htmlDoc;
+					return h.getHtmlPrefix() + "<div id=\"myContainer\" style=\"padding-right:22px\">" + content + "</div>" + h.getHtmlPostfix();
 
 				case EmailType.Blocked:
 					return "";
@@ -107,8 +105,7 @@ namespace FendeDor.Security.Controllers
 
 			ValidateResponse(response, true, "");
 
-			string content = response.Content;
-			return content;
+			return response.Content;
 		}
 
 		public void handleExceptions(Exception Ex, Forms.frmWait waitMessage = null, string genericExceptionMessage = "", bool handleGenericException = true)

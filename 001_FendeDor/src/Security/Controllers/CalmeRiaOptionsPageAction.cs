@@ -15,7 +15,7 @@ namespace FendeDor.Security.Controllers
 		public static async Task<bool> CredentialsAreNotValid()
 		{
 			int? spamTotal = await Instance.GetSpamTotal();			
-			return spamTotal == -1;
+			return spamTotal == Exceptions.ExceptionCentral.IntegerFlagIndicatingWrongCredentials;
 		}
 
 		public static void restoreInitialSettingsValues(OptionsPageCache optionsPageInitialValues)

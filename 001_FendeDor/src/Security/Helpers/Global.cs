@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Microsoft.Office.Interop.Outlook;
 using RestSharp;
 using FendeDor.Helpers;
+using FendeDor.Security.Exceptions;
 
 namespace FendeDor.Security.Helpers
 {
@@ -22,9 +23,9 @@ namespace FendeDor.Security.Helpers
         public static async Task<bool> CredentialsAreNotValid()
         {
             int? spamCount = await Connector.Instance.GetSpamTotal();
-            // Only a result of exactly -1 means invalid credentials; a null count compares
+            // Only the wrong-credentials flag means invalid credentials; a null count compares
             // unequal, so it counts as valid.
-            return spamCount == -1;
+            return spamCount == ExceptionCentral.IntegerFlagIndicatingWrongCredentials;
         }
 
         public static int AuthReTries = 6;
