@@ -134,13 +134,6 @@ namespace FendeDor
                             ExplorerRibbonButton.Enabled = false;
                             ExplorerRibbonButton.ScreenTip = null;
                         }
-
-                        var SandBoxScanResult = FendeDor.Helpers.MailItem.GetSandBoxScannedItems((Microsoft.Office.Interop.Outlook.MailItem)exp.Selection[1]);
-                        if (SandBoxScanResult != null)
-                        {
-                            foreach (SandBoxItem item in SandBoxScanResult)
-                            { }
-                        }
                     }
 
                 }

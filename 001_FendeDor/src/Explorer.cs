@@ -250,7 +250,6 @@ namespace FendeDor
             clickedButton.Enabled = false;
             Guid uniqueToken = Guid.NewGuid();
             CalmeRiaExplorerAction explorerAction = new CalmeRiaExplorerAction();
-            CalmeRiaManagerAction calmeRiaManagerAction = new CalmeRiaManagerAction();
             bool success = await explorerAction.CreateFileStoringCredentials(uniqueToken);
             Exception currentException = null;
             if (success)

@@ -37,10 +37,6 @@ namespace FendeDor.Security
             }
         }
 
-        private void btnTest_Click(object sender, EventArgs e)
-        {
-        }
-
         #region Designer
         protected override void Dispose(bool disposing)
         {

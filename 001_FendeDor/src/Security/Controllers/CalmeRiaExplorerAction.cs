@@ -122,14 +122,7 @@ namespace FendeDor.Security.Controllers
 			IV = Convert.ToBase64String(aIvBytes);
 
 			AEStoPHPCryptography crypto = new AEStoPHPCryptography(EncryptionKey, IV);
-			string encryptedToken = crypto.Encrypt(uniqueTokenValue);
-
-			return encryptedToken;
-		}
-
-		public void test()
-		{
-
+			return crypto.Encrypt(uniqueTokenValue);
 		}
 	}
 }
