@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using FendeDor.Exceptions;
 using _Explorer = Microsoft.Office.Interop.Outlook._Explorer;
 using _Inspector = Microsoft.Office.Interop.Outlook._Inspector;
-using FendeDor.Models;
 using FendeDor.Security.Exceptions;
 using FendeDor.Security.Helpers;
 using FendeDor.Security;
