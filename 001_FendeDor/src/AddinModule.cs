@@ -111,8 +111,8 @@ namespace FendeDor
                 
                 var exp = (Microsoft.Office.Interop.Outlook.Explorer)explorer;
                 // Outlook collections are 1-based, so Selection[1] is the single selected item.
-                // Any other selection, or a single item that is no mail, disables the button and
-                // clears the id of a previously selected message.
+                // Any other selection, an item that is no mail, or a mail without id leaves the
+                // button disabled and without the id of a previously selected message.
                 ExplorerRibbonButton.Enabled = false;
                 ExplorerRibbonButton.ScreenTip = null;
                 if (exp.Selection.Count == 1)
@@ -120,18 +120,11 @@ namespace FendeDor
                     if (exp.Selection[1] is Microsoft.Office.Interop.Outlook.MailItem)
                     {
                         
-                        // A null id disables the button and clears the tip together, so a later
-                        // click can never send the id of a previously selected message.
                         var sharkId = FendeDor.Helpers.MailItem.GetSharkId((Microsoft.Office.Interop.Outlook.MailItem)exp.Selection[1]);
                         if (sharkId != null)
                         {
                             ExplorerRibbonButton.Enabled = true;
                             ExplorerRibbonButton.ScreenTip = sharkId;
-                        }
-                        else
-                        {
-                            ExplorerRibbonButton.Enabled = false;
-                            ExplorerRibbonButton.ScreenTip = null;
                         }
                     }
 
