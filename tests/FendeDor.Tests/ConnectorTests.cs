@@ -116,6 +116,23 @@ namespace FendeDor.Tests
         }
 
         [Fact]
+        public void AFailedEncryptedRequestLetsTheNextOneThrough()
+        {
+            using (var fixture = new ServerFixture())
+            {
+                var client = (Aes256RestClient)Connector.Instance.ActiveClient;
+                Assert.Equal("3", client.ExecuteTaskAsync(SpamTotal()).Result.Content);
+                // The server goes away: each later request fails, none waits for the one before.
+                fixture.Server.Stop();
+                for (int i = 0; i < 2; i++)
+                {
+                    var request = Task.Run(() => client.ExecuteTaskAsync(SpamTotal()));
+                    Assert.Throws<AggregateException>(() => request.Wait(20000));
+                }
+            }
+        }
+
+        [Fact]
         public async Task CredentialsCheckTellsWrongFromRight()
         {
             using (new ServerFixture())
