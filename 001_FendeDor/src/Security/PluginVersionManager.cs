@@ -142,6 +142,8 @@ namespace FendeDor.Security
             }
             catch (Exception)
             {
+                // No answer says nothing of the version: the user's choice on notifications stays.
+                return false;
             }
 
             if (!onlineFileVersion.HasValue)
