@@ -49,7 +49,7 @@ namespace FendeDor
         private bool IsUpdating = false;
         public Timer ExplorerReloadTimer => ReloadTimer;
         private readonly Timer ReloadTimer = new Timer();
-        private Label label1;
+        private Label VersionLabel;
         private IContainer components = null;
 
         public Explorer()
@@ -373,7 +373,7 @@ namespace FendeDor
         {
             // Appends the version of the assembly that defines Credentials to the "Ver. " text set
             // in the designer.
-            label1.Text = label1.Text + typeof(Credentials).Assembly.GetName().Version.ToString();
+            VersionLabel.Text = VersionLabel.Text + typeof(Credentials).Assembly.GetName().Version.ToString();
         }
 
         protected override void Dispose(bool disposing)
@@ -415,7 +415,7 @@ namespace FendeDor
             this.BlockedLabel = new Label();
             this.BlockedIcon = new PictureBox();
             this.TotalsPanel = new TableLayoutPanel();
-            this.label1 = new Label();
+            this.VersionLabel = new Label();
             this.ToolStrip.SuspendLayout();
             this.SpamPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.SpamIcon)).BeginInit();
@@ -776,7 +776,7 @@ namespace FendeDor
             this.TotalsPanel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.TotalsPanel.ColumnCount = 1;
             this.TotalsPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.TotalsPanel.Controls.Add(this.label1, 0, 4);
+            this.TotalsPanel.Controls.Add(this.VersionLabel, 0, 4);
             this.TotalsPanel.Controls.Add(this.BlockedPanel, 0, 1);
             this.TotalsPanel.Controls.Add(this.InfectedPanel, 0, 3);
             this.TotalsPanel.Controls.Add(this.BrokenPanel, 0, 2);
@@ -797,15 +797,15 @@ namespace FendeDor
             this.TotalsPanel.Size = new Size(250, 161);
             this.TotalsPanel.TabIndex = 23;
             // 
-            // label1
+            // VersionLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new Point(6, 126);
-            this.label1.Margin = new Padding(4, 0, 4, 0);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(38, 17);
-            this.label1.TabIndex = 24;
-            this.label1.Text = "Ver. ";
+            this.VersionLabel.AutoSize = true;
+            this.VersionLabel.Location = new Point(6, 126);
+            this.VersionLabel.Margin = new Padding(4, 0, 4, 0);
+            this.VersionLabel.Name = "VersionLabel";
+            this.VersionLabel.Size = new Size(38, 17);
+            this.VersionLabel.TabIndex = 24;
+            this.VersionLabel.Text = "Ver. ";
             // 
             // Explorer
             // 
