@@ -161,19 +161,19 @@ namespace FendeDor
 
         private void ExplorerRibbonButton_OnClick(object sender, IRibbonControl control, bool pressed)
         {
-            var ribbon = sender as ADXRibbonButton;
+            var button = sender as ADXRibbonButton;
             // The button's ScreenTip carries the id of the selected message, set by the selection
             // and inspector handlers, so the click reads it back instead of querying Outlook
             // again. An empty or whitespace tip sends nothing.
-            string mailId = ribbon.ScreenTip;
+            string mailId = button.ScreenTip;
             if(!string.IsNullOrWhiteSpace(mailId))
                 Task.Run(async () => { await MarkAsSpam(mailId); });
         }
 
         private void ReadMessageRibbonButton_OnClick(object sender, IRibbonControl control, bool pressed)
         {
-            var ribbon = sender as ADXRibbonButton;
-            string mailId = ribbon.ScreenTip;
+            var button = sender as ADXRibbonButton;
+            string mailId = button.ScreenTip;
             if (!string.IsNullOrWhiteSpace(mailId))
                 Task.Run(async () => { await MarkAsSpam(mailId); });
         }
