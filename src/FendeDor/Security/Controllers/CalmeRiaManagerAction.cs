@@ -59,13 +59,11 @@ namespace FendeDor.Security.Controllers
 						response = await ((RestClient)Connector.Instance.ActiveClient).ExecuteTaskAsync(request);
 					}
 
-					string content = response.Content;
-
 					if (response.Content.Trim() == "KO:UserPwdError")
 						throw new InvalidCredentialsException();
 
 					HtmlHelper h = new HtmlHelper();
-					return h.getHtmlPrefix() + "<div id=\"myContainer\" style=\"padding-right:22px\">" + content + "</div>" + h.getHtmlPostfix();
+					return h.getHtmlPrefix() + "<div id=\"myContainer\" style=\"padding-right:22px\">" + response.Content + "</div>" + h.getHtmlPostfix();
 
 				case EmailType.Blocked:
 					return "";
